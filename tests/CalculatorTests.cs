@@ -92,6 +92,8 @@ public class CalculatorTests
 		calc.pevtError += (error, message) => codes.Add(error);
 		Assert.Equal(expected, calc.pdblCalc(num1, num2, term));
 		Assert.Equal(code == 0 ? new int[0] : new[] { code }, codes);
+		// With no handler subscribed, an error is still not thrown.
+		Assert.Equal(expected, new cls0311CS04().pdblCalc(num1, num2, term));
 	}
 
 	// focus: the field that must hold focus afterwards, or null where the form moves none.

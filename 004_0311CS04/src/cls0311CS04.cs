@@ -76,18 +76,18 @@ namespace _0311CS04
                             dblResult = dblNum1 / dblNum2;
                             break;
                         default:
-                            ErrorEvent(3, "演算子を選択してください。");
+                            ErrorEvent?.Invoke(3, "演算子を選択してください。");
                             break;
                     }
                 }
                 catch
                 {
-                    ErrorEvent(2, "数値を指定してください。");               
+                    ErrorEvent?.Invoke(2, "数値を指定してください。");               
                 }
             }
             catch
             {
-                ErrorEvent(1, "数値を指定してください。");
+                ErrorEvent?.Invoke(1, "数値を指定してください。");
             }
 
             return dblResult;
