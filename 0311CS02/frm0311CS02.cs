@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Drawing;
 
 namespace _0311CS02 {
 	public class frm0311CS02 : System.Windows.Forms.Form {
