@@ -112,7 +112,7 @@ namespace _0311CS02 {
 																		  this.txtNum1});
 			this.Name = "frm0311CS02";
 			this.Text = "C#.NET Module Sample 2";
-			this.Load += new System.EventHandler(this.frm0311CS01_Load);
+			this.Load += new System.EventHandler(this.frm0311CS02_Load);
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -125,7 +125,7 @@ namespace _0311CS02 {
 			Application.Run(new frm0311CS02());
 		}
 
-		private void frm0311CS01_Load(object sender, System.EventArgs e) {
+		private void frm0311CS02_Load(object sender, System.EventArgs e) {
 			// DropDownList stops free typing, so Text is empty until an item is picked, which
 			// makes the calculator show its operator warning.
 			cboTerm.DropDownStyle = ComboBoxStyle.DropDownList;
