@@ -159,19 +159,16 @@ namespace _0311CS02 {
 		}
 
 		private void subGotFocus(object sender, System.EventArgs e) {
-			Control c = (Control) sender;
-			c.BackColor = Color.Lime;
+			((Control)sender).BackColor = Color.Lime;
 		}
 
 		private void subLostFocus(object sender, System.EventArgs e) {
-			Control c = (Control) sender;
 			// On leaving, a control gets the Info colour rather than its original background.
-			c.BackColor = System.Drawing.SystemColors.Info;
+			((Control)sender).BackColor = System.Drawing.SystemColors.Info;
 		}
 		
 		private void cmdCalc_Click(object sender, System.EventArgs e) {
 			double num1, num2;
-			double calc;
 			cls0311CS02 clsCalc = new cls0311CS02();
 
 			try {
@@ -182,8 +179,7 @@ namespace _0311CS02 {
 					num2 = Convert.ToDouble(txtNum2.Text);
 					// Any exception in the calculation or formatting is also reported as a bad
 					// second number.
-					calc = clsCalc.pdblCalc(num1, num2, cboTerm.Text);
-					txtAns.Text = Convert.ToString(calc);
+					txtAns.Text = Convert.ToString(clsCalc.pdblCalc(num1, num2, cboTerm.Text));
 				}
 				catch {
 					MessageBox.Show("数値を指定してください。", this.Text,
