@@ -44,7 +44,6 @@ namespace _0311CS04
         {
             // Stays 0 on any error path, so callers get 0 together with the error notification.
             double dblResult = 0;
-            System.EventArgs eve = new System.EventArgs();
             double dblNum1 = 0.0;
             double dblNum2 = 0.0;
 
