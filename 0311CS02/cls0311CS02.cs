@@ -50,7 +50,7 @@ namespace _0311CS02 {
 		/// caller cannot tell that case from a real zero result.
 		/// </summary>
 		public double pdblCalc(double vdblNum1, double vdblNum2, string vstrTerm) {
-			double pdblCalc = 0;
+			double dblResult = 0;
 			// результат от 2 вводимых чисел. вводим знак, получаем результат
 			
 			switch (vstrTerm) // смотрим какой знак получился
@@ -59,26 +59,26 @@ namespace _0311CS02 {
 				// form adds to its operator list.
 				case "＋": 
 				{
-					pdblCalc = vdblNum1 + vdblNum2;
+					dblResult = vdblNum1 + vdblNum2;
 					break;
 				}  
 					
 				case "－":
 				{
-					pdblCalc = vdblNum1 - vdblNum2;
+					dblResult = vdblNum1 - vdblNum2;
 					break;
 				}
 					
 				case "×":
 				{
-					pdblCalc = vdblNum1 * vdblNum2;
+					dblResult = vdblNum1 * vdblNum2;
 					break;
 				}
 				case "÷":
 				{
 					// Double division does not throw on a zero divisor; 5 ÷ 0 gives infinity and 0
 					// ÷ 0 gives NaN.
-					pdblCalc = vdblNum1 / vdblNum2;
+					dblResult = vdblNum1 / vdblNum2;
 					break;
 				}
 				default :
@@ -89,7 +89,7 @@ namespace _0311CS02 {
 					break;
 				}
 			}	
-			return pdblCalc;
+			return dblResult;
 		}			
 		
 	}
