@@ -134,7 +134,7 @@ namespace _0311CS01
 					e.Handled = true ;
 			}
 			else
-				if ( ( ! ( ( e.KeyChar >= '0' ) & ( e.KeyChar <= '9' ) ) ) & ( ! ( e.KeyChar == 8 ) ) )
+				if ( ( ! ( ( e.KeyChar >= '0' ) & ( e.KeyChar <= '9' ) ) ) & ( ! ( e.KeyChar == (char)Keys.Back ) ) )
 					//Backspace
 						e.Handled = true ;
 		}

@@ -154,7 +154,7 @@ namespace _0311CS02 {
 				if (((TextBox)sender).Text.IndexOf('.') >= 0) e.Handled = true;
 			}
 			else {
-				if (!( (('0' <= e.KeyChar & '9' >= e.KeyChar) | e.KeyChar == 8))) e.Handled = true;
+				if (!( (('0' <= e.KeyChar & '9' >= e.KeyChar) | e.KeyChar == (char)Keys.Back))) e.Handled = true;
 			}
 		}
 

@@ -193,7 +193,7 @@ namespace _0311CS03
 					// '.'がある
 					e.Handled = true;
 				}
-			}else if ((e.KeyChar < '0' | e.KeyChar >'9') & e.KeyChar != 8 )
+			}else if ((e.KeyChar < '0' | e.KeyChar >'9') & e.KeyChar != (char)Keys.Back )
 			{
 				// 0〜9以外は入力しない
 				e.Handled = true;
